@@ -1,0 +1,9 @@
+using System.Collections.ObjectModel;
+
+namespace TreeView_DragDrop
+{
+    public class SongList : ObservableCollection<Song>
+    {
+        public SongList() { }
+    }
+}
