@@ -18,7 +18,6 @@ namespace TreeView_DragDrop
             set
             {
                 _source = value;
-                Uri uri = new Uri(value, UriKind.RelativeOrAbsolute);
 
                 StreamResourceInfo sri = Application.GetResourceStream(GetResourceUri(value));
                 this.AddRange(this.retrieveData(sri.Stream));
